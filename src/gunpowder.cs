@@ -148,7 +148,7 @@ public class gunpowder : MonoBehaviour {
 	}
 	
 
-	public override void Main () {
+	public virtual void Main () {
 	}
 	
 	internal Selector  CreateSelector (object selector) {
@@ -192,7 +192,7 @@ public class specs : gunpowder {
 	/// The self-test runs once at start and needs scene objects named "box" and "ball"; failures
 	/// are reported only as logged errors, not thrown.
 	/// </summary>
-	public override void  Start () {
+	public virtual void  Start () {
 		describe.Invoke("gunpowder", 
 			new CompilerGenerated.l(() => {
 				describe.Invoke("selector", 

@@ -54,11 +54,6 @@ namespace UnityEngine {
 	}
 	
 	public class MonoBehaviour {
-		public virtual void Main () {
-		}
-		
-		public virtual void Start () {
-		}
 	}
 	
 	public static class Debug {
