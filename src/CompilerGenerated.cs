@@ -1,12 +1,12 @@
 // The delegate types that the UnityScript compiler emitted beside gunpowder.cs for its callables.
 namespace CompilerGenerated {
-	public delegate Selector i (object selector);
+	public delegate Selector SelectorFactory (object selector);
 	
-	public delegate object j (object name, object func);
+	public delegate object BlockRunner (object name, object func);
 	
-	public delegate Matcher k (object actual);
+	public delegate Matcher MatcherFactory (object actual);
 	
-	public delegate void l ();
+	public delegate void Block ();
 	
-	public delegate object m ();
+	public delegate object ValueBlock ();
 }

@@ -115,34 +115,34 @@ public class Matcher {
 	}
 }[System.Serializable]
 public class gunpowder : MonoBehaviour {
-	public CompilerGenerated.i _;
+	public CompilerGenerated.SelectorFactory _;
 	
-	public CompilerGenerated.j context;
+	public CompilerGenerated.BlockRunner context;
 	
-	public CompilerGenerated.j describe;
+	public CompilerGenerated.BlockRunner describe;
 	
-	public CompilerGenerated.j it;
+	public CompilerGenerated.BlockRunner it;
 	
-	public CompilerGenerated.k expect;
+	public CompilerGenerated.MatcherFactory expect;
 	
 	/// <summary>
 	/// The test vocabulary is bound as delegates so specs can call _, describe, context, it and
 	/// expect in a spec-style syntax.
 	/// </summary>
 	public gunpowder () {
-		_ = new CompilerGenerated.i(
+		_ = new CompilerGenerated.SelectorFactory(
 			CreateSelector
 		);
-		context = new CompilerGenerated.j(
+		context = new CompilerGenerated.BlockRunner(
 			RunContext
 		);
-		describe = new CompilerGenerated.j(
+		describe = new CompilerGenerated.BlockRunner(
 			RunDescribe
 		);
-		it = new CompilerGenerated.j(
+		it = new CompilerGenerated.BlockRunner(
 			RunIt
 		);
-		expect = new CompilerGenerated.k(
+		expect = new CompilerGenerated.MatcherFactory(
 			CreateMatcher
 		);
 	}
@@ -194,11 +194,11 @@ public class specs : gunpowder {
 	/// </summary>
 	public virtual void  Start () {
 		describe.Invoke("gunpowder", 
-			new CompilerGenerated.l(() => {
+			new CompilerGenerated.Block(() => {
 				describe.Invoke("selector", 
-					new CompilerGenerated.l(() => {
+					new CompilerGenerated.Block(() => {
 						it.Invoke("can find the game object", 
-							new CompilerGenerated.l(() => {
+							new CompilerGenerated.Block(() => {
 								expect.Invoke(
 									_.Invoke("box")
 								).toEqual(
@@ -207,9 +207,9 @@ public class specs : gunpowder {
 							})
 						);
 						describe.Invoke("actions", 
-							new CompilerGenerated.m(() => {
+							new CompilerGenerated.ValueBlock(() => {
 								return describe.Invoke("moveTo", 
-									new CompilerGenerated.l(() => {
+									new CompilerGenerated.Block(() => {
 										// moveTo takes plain numbers that are unboxed to floats,
 										// so the checks compare floats against ints through
 										// runtime equality.
@@ -234,25 +234,25 @@ public class specs : gunpowder {
 					})
 				);
 				describe.Invoke("matchers", 
-					new CompilerGenerated.l(() => {
+					new CompilerGenerated.Block(() => {
 						describe.Invoke("toEqual", 
-							new CompilerGenerated.l(() => {
+							new CompilerGenerated.Block(() => {
 								it.Invoke("equals", 
-										new CompilerGenerated.l(() => {
+										new CompilerGenerated.Block(() => {
 											expect.Invoke(1).toEqual(1);
 										})
 									);
 								it.Invoke("does not equal", 
-										new CompilerGenerated.l(() => {
+										new CompilerGenerated.Block(() => {
 											expect.Invoke(3).not().toEqual(1);
 										})
 									);
 							})
 						);
 						describe.Invoke("toHavePosition", 
-							new CompilerGenerated.l(() => {
+							new CompilerGenerated.Block(() => {
 								it.Invoke("has the correct position", 
-									new CompilerGenerated.l(() => {
+									new CompilerGenerated.Block(() => {
 										object box = _.Invoke("box").getGameObject();
 										object trans = UnityRuntimeServices.GetProperty(box, "transform");
 										// Each spec sets the state it checks itself, because the
@@ -264,7 +264,7 @@ public class specs : gunpowder {
 									})
 								);
 								it.Invoke("does not have correct position", 
-									new CompilerGenerated.l(() => {
+									new CompilerGenerated.Block(() => {
 										object box = _.Invoke("box").getGameObject();
 										object trans = UnityRuntimeServices.GetProperty(box, "transform");
 										// The box is placed away from (1, 2, 3) so the negated
@@ -280,9 +280,9 @@ public class specs : gunpowder {
 							})
 						);
 						describe.Invoke("toBeVisible", 
-							new CompilerGenerated.l(() => {
+							new CompilerGenerated.Block(() => {
 								it.Invoke("is visible", 
-									new CompilerGenerated.l(() => {
+									new CompilerGenerated.Block(() => {
 										object ball = _.Invoke("ball").getGameObject();
 										object renderer = UnityRuntimeServices.GetProperty(ball, "renderer");
 										RuntimeServices.SetProperty(renderer, "enabled", true);
@@ -294,7 +294,7 @@ public class specs : gunpowder {
 									})
 								);
 								it.Invoke("is not visible", 
-									new CompilerGenerated.l(() => {
+									new CompilerGenerated.Block(() => {
 										object ball = _.Invoke("ball").getGameObject();
 										object renderer = UnityRuntimeServices.GetProperty(ball, "renderer");
 										// Disabling the renderer here leaves the ball hidden after

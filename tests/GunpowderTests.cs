@@ -41,8 +41,8 @@ public class GunpowderTests {
 	
 	[Fact]
 	public void BlocksRunAndReturnTheirResult () {
-		foreach (CompilerGenerated.j block in new[] { spec.describe, spec.context, spec.it }) {
-			Assert.Equal("ran", block.Invoke("a block", new CompilerGenerated.m(() => "ran")));
+		foreach (CompilerGenerated.BlockRunner block in new[] { spec.describe, spec.context, spec.it }) {
+			Assert.Equal("ran", block.Invoke("a block", new CompilerGenerated.ValueBlock(() => "ran")));
 		}
 	}
 	
