@@ -113,7 +113,9 @@ public class Matcher {
 		_negate = true;
 		return this;
 	}
-}[System.Serializable]
+}
+
+[System.Serializable]
 public class gunpowder : MonoBehaviour {
 	public CompilerGenerated.SelectorFactory _;
 	
